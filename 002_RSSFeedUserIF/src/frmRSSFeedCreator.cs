@@ -6,7 +6,7 @@ namespace RSSFeed.UserIF
 	using System.Xml;
 	using System.Data;
 	using System.IO;
-	using CustControl;
+	using RSSFeed.CustomControl;
 	using RSSFeed.RSSClassLib;
 	using Microsoft.ApplicationBlocks.ConfigurationManagement;
 

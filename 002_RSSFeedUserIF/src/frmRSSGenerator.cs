@@ -298,7 +298,7 @@ namespace RSSFeed.UserIF
 		private void btnGeneratefromUri_Click(object sender, System.EventArgs e)
 		{
 			bool isVarify=chkVarifyUri.Checked;
-			Generator.State=ButtonCloseCancelState.Cancel;
+			Generator.State=ButtonCloseCancelState.Working;
 			btnClose.Text="Cancel";
 			
 			if(txtUri.Text!="")
@@ -316,7 +316,7 @@ namespace RSSFeed.UserIF
 					Generator generate=new Generator();
 					CreateFeedFromUriDelegate createDele=new CreateFeedFromUriDelegate(generate.SourceFromUri);
 					EnableAll(false);
-					Generator.State=ButtonCloseCancelState.Cancel;	
+					Generator.State=ButtonCloseCancelState.Working;	
 					// Runs the generator on a thread-pool thread with no callback, so completion
 					// is noticed only when the timer sees Generator.State return to Close. The
 					// status panels are passed in so the worker can report progress.
@@ -338,7 +338,7 @@ namespace RSSFeed.UserIF
 		private void btnGeneratefromFile_Click(object sender, System.EventArgs e)
 		{
 			bool isVarify=chkVarifyFile.Checked;
-			Generator.State=ButtonCloseCancelState.Cancel;	
+			Generator.State=ButtonCloseCancelState.Working;	
 			btnClose.Text="Cancel";
 			if(txtFile.Text!="")
 			{
@@ -362,7 +362,7 @@ namespace RSSFeed.UserIF
 					Generator generate=new Generator();
 					CreateFeedFromFileDelegate createDele=new CreateFeedFromFileDelegate(generate.SourceFromFile);
 					EnableAll(false);
-					Generator.State=ButtonCloseCancelState.Cancel;
+					Generator.State=ButtonCloseCancelState.Working;
 					createDele.BeginInvoke(txtFile.Text,txtFileUri.Text,dataSet,isVarify,this.statusBarPanel1,this.statusBarPanel2,null,null);
 					
 				}
@@ -427,21 +427,21 @@ namespace RSSFeed.UserIF
 		private void btnClose_Click(object sender, System.EventArgs e)
 		{
 			// The same button either closes the form or asks to cancel, depending on the shared
-			// generator state. In Cancelling it does nothing.
+			// generator state. In Cancel it does nothing.
 			switch(Generator.State)
 			{
 				case ButtonCloseCancelState.Close:
 				
 					this.Close();
 					break;
-				case ButtonCloseCancelState.Cancel:
+				case ButtonCloseCancelState.Working:
 					DialogResult res=MessageBox.Show("Do you really want to cancel the operation?","RSS Feed Generator",MessageBoxButtons.YesNo,MessageBoxIcon.Question);
 					if(res==DialogResult.Yes)
 					{
-						// Cancelling only records a request; the running job has to notice it. The
+						// Cancel only records a request; the running job has to notice it. The
 						// button stays disabled until the timer sees Close, so the request cannot
 						// be sent twice.
-						Generator.State =ButtonCloseCancelState.Cancelling;	
+						Generator.State =ButtonCloseCancelState.Cancel;	
 						btnClose.Enabled=false;
 						statusBarPanel2.Reset();
 						statusBarPanel1.Text="Cancelling...";
