@@ -766,6 +766,7 @@ namespace RSSFeed.UserIF
 			this.btnRSSCancel.Name = "btnRSSCancel"; 
 			this.btnRSSCancel.TabIndex = 103; 
 			this.btnRSSCancel.Text = "Cancel"; 
+			this.btnRSSCancel.Click += new System.EventHandler(this.btnRSSCancel_Click); 
 			// 
 			// btnRSSEditUpdate 
 			// 
@@ -773,6 +774,7 @@ namespace RSSFeed.UserIF
 			this.btnRSSEditUpdate.Name = "btnRSSEditUpdate"; 
 			this.btnRSSEditUpdate.TabIndex = 102; 
 			this.btnRSSEditUpdate.Text = "Edit"; 
+			this.btnRSSEditUpdate.Click += new System.EventHandler(this.btnRSSEditUpdate_Click); 
 			// 
 			// lblRSSHeading 
 			// 
@@ -1247,6 +1249,7 @@ namespace RSSFeed.UserIF
 				if (isSavedOK)
 				{
 					rssDataSet=Generator.RSSDataSet.Copy();
+					isSaved=false;
 					pnlAboutRSS.Visible=false;
 					menuClose.Enabled=true;
 					tvRSS.ContextMenu=cmenuTV;
@@ -1356,8 +1359,8 @@ namespace RSSFeed.UserIF
 		}
 
 		/// <summary>
-		/// Fills the context menu before it pops up. The local selectedNode shadows the field, so
-		/// nothing is stored here; tvRSS_MouseUp stores the node. Depth decides what is offered.
+		/// Fills the context menu before it pops up and stores the node it was opened on, since
+		/// MouseUp may arrive only after the menu has closed. Depth decides what is offered.
 		/// The root offers Add only while it has no children at all. A channel offers Add (a new
 		/// item) and Remove. An item offers Remove only. A click on empty space leaves the menu
 		/// empty.
@@ -1366,7 +1369,7 @@ namespace RSSFeed.UserIF
 		{
 			if (e.Button==MouseButtons.Right)
 			{
-				TreeNode selectedNode=tvRSS.GetNodeAt(e.X,e.Y);
+				selectedNode=tvRSS.GetNodeAt(e.X,e.Y);
 				cmenuTV.MenuItems.Clear();
 				if (selectedNode!=null)
 				{
@@ -1427,6 +1430,7 @@ namespace RSSFeed.UserIF
 				menuClose.Enabled=true;
 				tvRSS.ContextMenu=cmenuTV;
 				isFileOpened=true;
+				isSaved=false;
 				SetUpDataBinding();
 				// The rss row holds only the version value. Channels and items are added later
 				// from the context menu.
@@ -1657,6 +1661,7 @@ namespace RSSFeed.UserIF
 					{
 						case DialogResult.Yes:
 							rssChannelDataView.Table.Rows[selectedNode.Index].Delete();
+							rssDataSet.AcceptChanges();
 							channelCurrencyManager.Refresh();
 							rssCurrencyManager.Refresh();
 							itemCurrencyManager.Refresh();
@@ -1677,6 +1682,7 @@ namespace RSSFeed.UserIF
 						{
 							case DialogResult.Yes:
 								rssItemDataView.Table.Rows[selectedNode.Index].Delete();
+								rssDataSet.AcceptChanges();
 								tvRSS.Nodes.Remove(selectedNode);
 								itemCurrencyManager.Refresh();
 								isEdited=true;
@@ -1907,10 +1913,11 @@ namespace RSSFeed.UserIF
 			Generator.RSSDataSet=rssDataSet.Copy();
 			frmMoreInfo frmMore=new frmMoreInfo();
 			frmMore.ShowDialog();
-			if (Generator.RSSDataSet.HasChanges())
-			{
-				rssDataSet.Merge(Generator.RSSDataSet);
-			}
+			// Ok leaves the blank rows of the groups left empty pending: they are dropped, and the
+			// copy, holding the completed groups, replaces the feed.
+			Generator.RSSDataSet.RejectChanges();
+			rssDataSet.Clear();
+			rssDataSet.Merge(Generator.RSSDataSet);
 			Generator.RSSDataSet.Clear();
 		}
 
@@ -1940,6 +1947,7 @@ namespace RSSFeed.UserIF
 			rssChannelDataView.Table.RejectChanges();
 			channelCurrencyManager.CancelCurrentEdit();
 			tvRSS.Enabled=true;
+			addClicked=false;
 			if (txtRSSChannelTitle.Text=="")
 			{
 				pnlRSS.Visible=true;
@@ -1956,6 +1964,7 @@ namespace RSSFeed.UserIF
 			rssItemDataView.Table.RejectChanges();
 			itemCurrencyManager.CancelCurrentEdit();
 			tvRSS.Enabled=true;
+			addClicked=false;
 			if (txtRSSChannelItemTitle.Text=="")
 			{
 				pnlRSS.Visible=false;

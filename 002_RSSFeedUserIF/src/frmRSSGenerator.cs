@@ -298,8 +298,6 @@ namespace RSSFeed.UserIF
 		private void btnGeneratefromUri_Click(object sender, System.EventArgs e)
 		{
 			bool isVarify=chkVarifyUri.Checked;
-			Generator.State=ButtonCloseCancelState.Working;
-			btnClose.Text="Cancel";
 			
 			if(txtUri.Text!="")
 			{
@@ -317,6 +315,7 @@ namespace RSSFeed.UserIF
 					CreateFeedFromUriDelegate createDele=new CreateFeedFromUriDelegate(generate.SourceFromUri);
 					EnableAll(false);
 					Generator.State=ButtonCloseCancelState.Working;	
+					btnClose.Text="Cancel";
 					// Runs the generator on a thread-pool thread with no callback, so completion
 					// is noticed only when the timer sees Generator.State return to Close. The
 					// status panels are passed in so the worker can report progress.
@@ -338,8 +337,6 @@ namespace RSSFeed.UserIF
 		private void btnGeneratefromFile_Click(object sender, System.EventArgs e)
 		{
 			bool isVarify=chkVarifyFile.Checked;
-			Generator.State=ButtonCloseCancelState.Working;	
-			btnClose.Text="Cancel";
 			if(txtFile.Text!="")
 			{
 				bool validUri=false;
@@ -363,6 +360,7 @@ namespace RSSFeed.UserIF
 					CreateFeedFromFileDelegate createDele=new CreateFeedFromFileDelegate(generate.SourceFromFile);
 					EnableAll(false);
 					Generator.State=ButtonCloseCancelState.Working;
+					btnClose.Text="Cancel";
 					createDele.BeginInvoke(txtFile.Text,txtFileUri.Text,dataSet,isVarify,this.statusBarPanel1,this.statusBarPanel2,null,null);
 					
 				}
