@@ -1683,7 +1683,7 @@ namespace RSSFeed.UserIF
 							case DialogResult.Yes:
 								rssItemDataView.Table.Rows[selectedNode.Index].Delete();
 								rssDataSet.AcceptChanges();
-								tvRSS.Nodes.Remove(selectedNode);
+								selectedNode.Remove();
 								itemCurrencyManager.Refresh();
 								isEdited=true;
 								menuSave.Enabled=true;
