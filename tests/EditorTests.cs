@@ -1,0 +1,318 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using System.Xml;
+using RSSFeed.UserIF;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace RSSFeed.Tests
+{
+	/// <summary>
+	/// Jobs 1 to 10: the main window, File menu and feed editing, worked as a user works them.
+	/// </summary>
+	public class EditorTests : IDisposable
+	{
+		private readonly frmRSSFeedCreator main = new frmRSSFeedCreator();
+		private readonly string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xml");
+		private readonly string otherFile = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xml");
+
+		public EditorTests()
+		{
+			main.Show();
+		}
+
+		public void Dispose()
+		{
+			main.Dispose();
+			File.Delete(file);
+			File.Delete(otherFile);
+		}
+
+		private TreeView Tree
+		{
+			get { return Ui.Field<TreeView>(main, "tvRSS"); }
+		}
+
+		private DataSet Feed
+		{
+			get { return Ui.Field<DataSet>(main, "rssDataSet"); }
+		}
+
+		private TreeNode Root
+		{
+			get { return Tree.Nodes[0]; }
+		}
+
+		// Right-clicks the node and picks Add or Remove from the context menu that this opened.
+		private void Menu(TreeNode node, string item)
+		{
+			Ui.RightClick(Tree, node);
+			ContextMenu menu = Ui.Field<ContextMenu>(main, "cmenuTV");
+			menu.MenuItems.Cast<MenuItem>().First(m => m.Text == item).PerformClick();
+		}
+
+		private void AddChannel(string title)
+		{
+			Menu(Root, "Add");
+			Ui.Type(main, "txtRSSChannelTitle", title);
+			Ui.Type(main, "txtRSSChannelLink", "http://127.0.0.1/" + title);
+			Ui.Type(main, "txtRSSChannelDescription", "About " + title);
+			Ui.Type(main, "txtRSSChannelTTL", "");
+			Ui.Click(main, "btnRSSChannelEditUpDate");
+		}
+
+		private void AddItem(TreeNode channel, string title)
+		{
+			Menu(channel, "Add");
+			Ui.Type(main, "txtRSSChannelItemTitle", title);
+			Ui.Type(main, "txtRSSChannelItemLink", "http://127.0.0.1/" + title);
+			Ui.Type(main, "txtRSSChannelItemDescription", "About " + title);
+			Ui.Click(main, "btnRSSChannelItemEditUpDate");
+		}
+
+		// A new feed with one channel and two items.
+		private void NewFeed()
+		{
+			Ui.Click(main, "menuNew");
+			AddChannel("News");
+			AddItem(Root.Nodes[0], "First");
+			AddItem(Root.Nodes[0], "Second");
+		}
+
+		private void SaveAs(string fileName)
+		{
+			Ui.Answering(() => Ui.Click(main, "menuSaveAs"), Ui.File(fileName));
+		}
+
+		private static XmlDocument Read(string fileName)
+		{
+			XmlDocument document = new XmlDocument();
+			document.Load(fileName);
+			return document;
+		}
+
+		private static string[] Texts(TreeNodeCollection nodes)
+		{
+			return nodes.Cast<TreeNode>().Select(n => n.Text).ToArray();
+		}
+
+		[Fact]
+		public void StartShowsAboutRssAndTheMenus()
+		{
+			Assert.True(Ui.Field<Panel>(main, "pnlAboutRSS").Visible);
+			Assert.Equal(new[] { "&File", "&Tools", "&Help" }, main.Menu.MenuItems.Cast<MenuItem>().Select(m => m.Text));
+		}
+
+		[Fact]
+		public void NewMakesAnEmptyFeedOfTheConfiguredVersion()
+		{
+			Ui.Click(main, "menuNew");
+
+			Assert.Equal("RSS Feed", Root.Text);
+			Assert.Empty(Root.Nodes);
+			Assert.Equal("2.0", Ui.Field<TextBox>(main, "txtRSSVersion").Text);
+			Assert.True(Ui.Field<Panel>(main, "pnlRSS").Visible);
+		}
+
+		[Fact]
+		public void ChannelsAndItemsAreAddedFromTheTreeMenu()
+		{
+			NewFeed();
+
+			Assert.Equal(new[] { "News" }, Texts(Root.Nodes));
+			Assert.Equal(new[] { "First", "Second" }, Texts(Root.Nodes[0].Nodes));
+			Assert.Equal("About First", Feed.Tables["item"].Rows[0]["description"]);
+			Assert.Equal("http://127.0.0.1/News", Feed.Tables["channel"].Rows[0]["link"]);
+		}
+
+		[Fact]
+		public void AddWithoutTheRequiredFieldsIsRefused()
+		{
+			Ui.Click(main, "menuNew");
+			Menu(Root, "Add");
+			Ui.Type(main, "txtRSSChannelTitle", "News");
+			Assert.Equal(new[] { "Please fill the required fields" }, Ui.Answering(() => Ui.Click(main, "btnRSSChannelEditUpDate"), Ui.Press("OK")));
+			Ui.Type(main, "txtRSSChannelLink", "http://127.0.0.1/");
+			Ui.Type(main, "txtRSSChannelDescription", "About");
+			Ui.Click(main, "btnRSSChannelEditUpDate");
+
+			Menu(Root.Nodes[0], "Add");
+			Ui.Type(main, "txtRSSChannelItemTitle", "First");
+			Assert.Equal(new[] { "Please fill the required fields" }, Ui.Answering(() => Ui.Click(main, "btnRSSChannelItemEditUpDate"), Ui.Press("OK")));
+			Assert.Equal(0, Feed.Tables["item"].Rows.Count);
+		}
+
+		[Fact]
+		public void TheVersionIsEditedOnTheRssPanel()
+		{
+			Ui.Click(main, "menuNew");
+			Ui.Click(main, "btnRSSEditUpdate");
+			Ui.Type(main, "txtRSSVersion", "");
+			Assert.Equal(new[] { "Must enter version number" }, Ui.Answering(() => Ui.Click(main, "btnRSSEditUpdate"), Ui.Press("OK")));
+			Ui.Type(main, "txtRSSVersion", "2.1");
+			Ui.Click(main, "btnRSSEditUpdate");
+			Ui.Click(main, "btnRSSEditUpdate");
+			Ui.Click(main, "btnRSSCancel");
+
+			Assert.Equal("Edit", Ui.Field<Button>(main, "btnRSSEditUpdate").Text);
+			Assert.False(Ui.Field<Button>(main, "btnRSSCancel").Visible);
+			Assert.Equal("2.1", Feed.Tables["rss"].Rows[0]["version"]);
+		}
+
+		[Fact]
+		public void EditUpdatesTheTreeAndCancelUndoes()
+		{
+			NewFeed();
+			Tree.SelectedNode = Root.Nodes[0];
+			Ui.Click(main, "btnRSSChannelEditUpDate");
+			Ui.Type(main, "txtRSSChannelTitle", "Headlines");
+			Ui.Click(main, "btnRSSChannelEditUpDate");
+			Tree.SelectedNode = Root.Nodes[0].Nodes[1];
+			Ui.Click(main, "btnRSSChannelItemEditUpDate");
+			Ui.Type(main, "txtRSSChannelItemTitle", "Changed");
+			Ui.Click(main, "btnRSSChannelItemCancel");
+
+			Assert.Equal(new[] { "Headlines" }, Texts(Root.Nodes));
+			Assert.Equal("Second", Feed.Tables["item"].Rows[1]["title"]);
+		}
+
+		[Fact]
+		public void AfterACancelledAddAnEditChangesTheRowItself()
+		{
+			NewFeed();
+			Menu(Root.Nodes[0], "Add");
+			Ui.Click(main, "btnRSSChannelItemCancel");
+			Tree.SelectedNode = Root.Nodes[0].Nodes[0];
+			Ui.Click(main, "btnRSSChannelItemEditUpDate");
+			Ui.Type(main, "txtRSSChannelItemTitle", "Changed");
+			Ui.Click(main, "btnRSSChannelItemEditUpDate");
+
+			Assert.Equal(new[] { "Changed", "Second" }, Texts(Root.Nodes[0].Nodes));
+			Assert.Equal(2, Feed.Tables["item"].Rows.Count);
+		}
+
+		[Fact]
+		public void SavedItemsAndChannelsAreRemoved()
+		{
+			NewFeed();
+			SaveAs(file);
+			Assert.Equal(new[] { "Do you want to delete this item?" }, Ui.Answering(() => Menu(Root.Nodes[0].Nodes[0], "Remove"), Ui.Press("Yes")));
+			Assert.Equal(new[] { "Second" }, Texts(Root.Nodes[0].Nodes));
+			AddItem(Root.Nodes[0], "Third");
+			Assert.Equal(new[] { "Second", "Third" }, Texts(Root.Nodes[0].Nodes));
+
+			Ui.Answering(() => Menu(Root.Nodes[0], "Remove"), Ui.Press("Yes"));
+
+			Assert.Empty(Root.Nodes);
+			Assert.Equal(0, Feed.Tables["channel"].Rows.Count);
+		}
+
+		[Fact]
+		public void AddMoreKeepsTheCompletedGroupsOnly()
+		{
+			NewFeed();
+			Tree.SelectedNode = Root.Nodes[0];
+			Ui.Click(main, "btnRSSChannelEditUpDate");
+			Ui.Answering(() => Ui.Click(main, "btnRSSChannelAddMore"), delegate(Form more)
+			{
+				Ui.Type(more, "txtImageUrl", "http://127.0.0.1/logo.gif");
+				Ui.Type(more, "txtImageTitle", "Logo");
+				Ui.Type(more, "txtImageLink", "http://127.0.0.1/");
+				Ui.Click(more, "btnOk");
+			});
+			Ui.Click(main, "btnRSSChannelEditUpDate");
+			SaveAs(file);
+
+			XmlDocument saved = Read(file);
+			Assert.Equal("Logo", saved.SelectSingleNode("/rss/channel/image/title").InnerText);
+			Assert.Null(saved.SelectSingleNode("//textInput"));
+			Assert.Null(saved.SelectSingleNode("//cloud"));
+			Assert.Equal(2, saved.SelectNodes("/rss/channel/item").Count);
+		}
+
+		[Fact]
+		public void AddMoreRefusesAHalfFilledGroupAndCancelKeepsNothing()
+		{
+			NewFeed();
+			Tree.SelectedNode = Root.Nodes[0];
+			Ui.Click(main, "btnRSSChannelEditUpDate");
+			Form more = null;
+			System.Collections.Generic.List<string> said = Ui.Answering(() => Ui.Click(main, "btnRSSChannelAddMore"), delegate(Form form)
+			{
+				more = form;
+				Ui.Type(form, "txtCloudDomain", "127.0.0.1");
+				Ui.Click(form, "btnOk");
+			}, delegate(Form box)
+			{
+				Ui.Click(box, "OK");
+				more.BeginInvoke((MethodInvoker)(() => Ui.Click(more, "btnCancel")));
+			});
+
+			Assert.Contains("One or more required field in Cloud group is emety", said[1]);
+			Assert.Equal(0, Feed.Tables["cloud"].Rows.Count);
+			Assert.Equal(2, Feed.Tables["item"].Rows.Count);
+		}
+
+		[Fact]
+		public void SaveWritesTheFileItWasOpenedFromAndAsksForANewFeed()
+		{
+			NewFeed();
+			SaveAs(file);
+			Tree.SelectedNode = Root.Nodes[0];
+			Ui.Click(main, "btnRSSChannelEditUpDate");
+			Ui.Type(main, "txtRSSChannelLanguage", "en");
+			Ui.Click(main, "btnRSSChannelEditUpDate");
+			Ui.Answering(() => Ui.Click(main, "menuClose"), Ui.Press("No"));
+			Ui.Answering(() => Ui.Click(main, "menuOpen"), Ui.File(file));
+			Tree.SelectedNode = Root.Nodes[0];
+			Ui.Click(main, "btnRSSChannelEditUpDate");
+			Ui.Type(main, "txtRSSChannelLanguage", "fr");
+			Ui.Click(main, "btnRSSChannelEditUpDate");
+			Ui.Click(main, "menuSave");
+			Assert.Equal("fr", Read(file).SelectSingleNode("/rss/channel/language").InnerText);
+
+			Ui.Click(main, "menuNew");
+			AddChannel("Other");
+			Ui.Answering(() => Ui.Click(main, "menuSave"), Ui.File(otherFile));
+
+			Assert.Equal("News", Read(file).SelectSingleNode("/rss/channel/title").InnerText);
+			Assert.Equal("Other", Read(otherFile).SelectSingleNode("/rss/channel/title").InnerText);
+		}
+
+		[Fact]
+		public void OpenReadsAFeedAndRefusesABadFile()
+		{
+			NewFeed();
+			SaveAs(file);
+			Ui.Click(main, "menuClose");
+			Ui.Answering(() => Ui.Click(main, "menuOpen"), Ui.File(file));
+
+			Assert.Equal(new[] { "News" }, Texts(Root.Nodes));
+			Assert.Equal(new[] { "First", "Second" }, Texts(Root.Nodes[0].Nodes));
+
+			File.WriteAllText(otherFile, "<rss><channel>");
+			Ui.Click(main, "menuClose");
+			Assert.Equal(new[] { "Open", "There was an error opening the file or user canceled the operation." },
+				Ui.Answering(() => Ui.Click(main, "menuOpen"), Ui.File(otherFile), Ui.Press("OK")));
+			Assert.Empty(Tree.Nodes);
+		}
+
+		[Fact]
+		public void CloseAndExitAskToSaveAnEditedFeed()
+		{
+			NewFeed();
+			Assert.Equal(new[] { "Save changes to current feed? " }, Ui.Answering(() => Ui.Click(main, "menuClose"), Ui.Press("No")));
+			Assert.True(Ui.Field<Panel>(main, "pnlAboutRSS").Visible);
+			Assert.Empty(Tree.Nodes);
+
+			NewFeed();
+			Ui.Answering(() => Ui.Click(main, "menuExit"), Ui.Press("Yes"), Ui.File(file));
+			Assert.False(main.Visible);
+			Assert.Equal("News", Read(file).SelectSingleNode("/rss/channel/title").InnerText);
+		}
+	}
+}
