@@ -27,7 +27,8 @@ namespace RSSFeed.Tests
 		/// <summary>Clicks the button or menu item of that field name, or the button of that caption.</summary>
 		public static void Click(Control form, string name)
 		{
-			MenuItem menu = form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic) == null ? null : Field<object>(form, name) as MenuItem;
+			FieldInfo field = form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic);
+			MenuItem menu = field == null ? null : field.GetValue(form) as MenuItem;
 			if (menu != null)
 			{
 				menu.PerformClick();

@@ -103,15 +103,16 @@ namespace RSSFeed.CustomControl
 			if (e.Panel != this)
 				return;
 			Rectangle bounds = e.Bounds;
+			float fraction = Fraction();
 			e.Graphics.FillRectangle(SystemBrushes.Control, bounds);
-			int filled = (int)(bounds.Width * Fraction());
+			int filled = (int)(bounds.Width * fraction);
 			e.Graphics.FillRectangle(SystemBrushes.Highlight, bounds.X, bounds.Y, filled, bounds.Height);
 			if (showText)
 			{
 				StringFormat format = new StringFormat();
 				format.Alignment = StringAlignment.Center;
 				format.LineAlignment = StringAlignment.Center;
-				e.Graphics.DrawString(((int)(Fraction() * 100)).ToString() + "%", textFont, SystemBrushes.ControlText, bounds, format);
+				e.Graphics.DrawString(((int)(fraction * 100)).ToString() + "%", textFont, SystemBrushes.ControlText, bounds, format);
 			}
 		}
 	}
