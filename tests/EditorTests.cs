@@ -83,6 +83,29 @@ namespace RSSFeed.Tests
 			AddItem(Root.Nodes[0], "Second");
 		}
 
+		// Channel > Edit > Add More: a complete image, and a complete cloud when asked, Ok, UpDate.
+		private void AddMore(bool cloud)
+		{
+			Tree.SelectedNode = Root.Nodes[0];
+			Ui.Click(main, "btnRSSChannelEditUpDate");
+			Ui.Answering(() => Ui.Click(main, "btnRSSChannelAddMore"), delegate(Form more)
+			{
+				Ui.Type(more, "txtImageUrl", "http://127.0.0.1/logo.gif");
+				Ui.Type(more, "txtImageTitle", "Logo");
+				Ui.Type(more, "txtImageLink", "http://127.0.0.1/");
+				if (cloud)
+				{
+					Ui.Type(more, "txtCloudDomain", "127.0.0.1");
+					Ui.Type(more, "txtCloudPort", "80");
+					Ui.Type(more, "txtCloudProtocol", "xml-rpc");
+					Ui.Type(more, "txtCloudPath", "/rpc");
+					Ui.Type(more, "txtCloudRegisterProcedure", "notify");
+				}
+				Ui.Click(more, "btnOk");
+			});
+			Ui.Click(main, "btnRSSChannelEditUpDate");
+		}
+
 		private void SaveAs(string fileName)
 		{
 			Ui.Answering(() => Ui.Click(main, "menuSaveAs"), Ui.File(fileName));
@@ -196,9 +219,10 @@ namespace RSSFeed.Tests
 		}
 
 		[Fact]
-		public void SavedItemsAndChannelsAreRemoved()
+		public void ItemsAndChannelsAreRemovedWithAllTheyHold()
 		{
 			NewFeed();
+			AddMore(true);
 			SaveAs(file);
 			Assert.Equal(new[] { "Do you want to delete this item?" }, Ui.Answering(() => Menu(Root.Nodes[0].Nodes[0], "Remove"), Ui.Press("Yes")));
 			Assert.Equal(new[] { "Second" }, Texts(Root.Nodes[0].Nodes));
@@ -209,22 +233,17 @@ namespace RSSFeed.Tests
 
 			Assert.Empty(Root.Nodes);
 			Assert.Equal(0, Feed.Tables["channel"].Rows.Count);
+			SaveAs(otherFile);
+			Assert.Null(Read(otherFile).SelectSingleNode("/rss/*"));
+			AddChannel("Other");
+			Assert.Empty(Root.Nodes[0].Nodes);
 		}
 
 		[Fact]
 		public void AddMoreKeepsTheCompletedGroupsOnly()
 		{
 			NewFeed();
-			Tree.SelectedNode = Root.Nodes[0];
-			Ui.Click(main, "btnRSSChannelEditUpDate");
-			Ui.Answering(() => Ui.Click(main, "btnRSSChannelAddMore"), delegate(Form more)
-			{
-				Ui.Type(more, "txtImageUrl", "http://127.0.0.1/logo.gif");
-				Ui.Type(more, "txtImageTitle", "Logo");
-				Ui.Type(more, "txtImageLink", "http://127.0.0.1/");
-				Ui.Click(more, "btnOk");
-			});
-			Ui.Click(main, "btnRSSChannelEditUpDate");
+			AddMore(false);
 			SaveAs(file);
 
 			XmlDocument saved = Read(file);
@@ -241,6 +260,8 @@ namespace RSSFeed.Tests
 			Tree.SelectedNode = Root.Nodes[0];
 			Ui.Click(main, "btnRSSChannelEditUpDate");
 			Form more = null;
+			bool stillShown = false;
+			string stillTyped = null;
 			System.Collections.Generic.List<string> said = Ui.Answering(() => Ui.Click(main, "btnRSSChannelAddMore"), delegate(Form form)
 			{
 				more = form;
@@ -249,10 +270,23 @@ namespace RSSFeed.Tests
 			}, delegate(Form box)
 			{
 				Ui.Click(box, "OK");
-				more.BeginInvoke((MethodInvoker)(() => Ui.Click(more, "btnCancel")));
+				// Looks again a little later: a More Info that closed on Ok is no longer there.
+				Timer later = new Timer();
+				later.Interval = 300;
+				later.Tick += delegate
+				{
+					later.Dispose();
+					stillShown = more.Visible;
+					stillTyped = Ui.Field<TextBox>(more, "txtCloudDomain").Text;
+					if (stillShown)
+						Ui.Click(more, "btnCancel");
+				};
+				later.Start();
 			});
 
 			Assert.Contains("One or more required field in Cloud group is emety", said[1]);
+			Assert.True(stillShown);
+			Assert.Equal("127.0.0.1", stillTyped);
 			Assert.Equal(0, Feed.Tables["cloud"].Rows.Count);
 			Assert.Equal(2, Feed.Tables["item"].Rows.Count);
 		}
@@ -310,6 +344,8 @@ namespace RSSFeed.Tests
 			Assert.Empty(Tree.Nodes);
 
 			NewFeed();
+			Assert.Equal(new[] { "Save changes to the current file?" }, Ui.Answering(() => Ui.Click(main, "menuExit"), Ui.Press("Cancel")));
+			Assert.True(main.Visible);
 			Ui.Answering(() => Ui.Click(main, "menuExit"), Ui.Press("Yes"), Ui.File(file));
 			Assert.False(main.Visible);
 			Assert.Equal("News", Read(file).SelectSingleNode("/rss/channel/title").InnerText);

@@ -122,7 +122,6 @@ namespace RSSFeed.UserIF
 			// 
 			// btnOk
 			// 
-			this.btnOk.DialogResult = System.Windows.Forms.DialogResult.Cancel;
 			this.btnOk.Location = new System.Drawing.Point(184, 528);
 			this.btnOk.Name = "btnOk";
 			this.btnOk.Size = new System.Drawing.Size(96, 23);
@@ -613,8 +612,6 @@ namespace RSSFeed.UserIF
 				Generator.RSSDataSet.Tables["textInput"].AcceptChanges();
 			}
 
-			// btnOk also carries DialogResult.Cancel, so a caller checking ShowDialog's result
-			// sees Cancel even after a successful Ok.
 			this.Close();
 		}
 

@@ -1661,6 +1661,11 @@ namespace RSSFeed.UserIF
 					{
 						case DialogResult.Yes:
 							rssChannelDataView.Table.Rows[selectedNode.Index].Delete();
+							// Rows made in the editor carry no channel key, so the cascade misses them.
+							foreach(DataRelation channelRelation in rssDataSet.Tables["channel"].ChildRelations)
+								foreach(DataRow drOrphan in channelRelation.ChildTable.Select())
+									if (drOrphan.GetParentRow(channelRelation)==null)
+										drOrphan.Delete();
 							rssDataSet.AcceptChanges();
 							channelCurrencyManager.Refresh();
 							rssCurrencyManager.Refresh();
@@ -1841,9 +1846,6 @@ namespace RSSFeed.UserIF
 				{
 					if (txtRSSChannelItemTitle.Text!=""&&txtRSSChannelItemLink.Text!=""&&txtRSSChannelItemDescription.Text!="")
 					{
-						// Drops what the cleared, bound text boxes wrote into the current item row
-						// before adding the new one.
-						rssItemDataView.Table.RejectChanges();
 						try
 						{
 							// Positional columns: title, link, description, category, comments,
@@ -1857,6 +1859,9 @@ namespace RSSFeed.UserIF
 							drNewItem[5]=txtRSSChannelItemAuthor.Text;
 							drNewItem[6]=txtRSSChannelItemPubDate.Text;
 							drNewItem[7]=txtRSSChannelItemGuid.Text;
+							// Drops what the cleared, bound text boxes wrote into the current item
+							// row, once their text is in the new row, before adding it.
+							rssItemDataView.Table.RejectChanges();
 							rssDataSet.Tables["item"].Rows.Add(drNewItem);
 							btnRSSChannelItemCancel.Visible=false;
 							btnRSSChannelItemEditUpDate.Text="Edit";
@@ -2112,6 +2117,9 @@ namespace RSSFeed.UserIF
 								}
 								break;
 						}
+						break;
+					case DialogResult.Cancel:
+						e.Cancel=true;
 						break;
 				}
 			}
