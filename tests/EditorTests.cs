@@ -69,6 +69,10 @@ namespace RSSFeed.Tests
 		{
 			Menu(channel, "Add");
 			Ui.Type(main, "txtRSSChannelItemTitle", title);
+			// Focus moves on before anything else is typed: the new item's boxes stay empty.
+			TextBox link = Ui.Field<TextBox>(main, "txtRSSChannelItemLink");
+			link.Focus();
+			Assert.Equal("", link.Text + Ui.Field<TextBox>(main, "txtRSSChannelItemDescription").Text);
 			Ui.Type(main, "txtRSSChannelItemLink", "http://127.0.0.1/" + title);
 			Ui.Type(main, "txtRSSChannelItemDescription", "About " + title);
 			Ui.Click(main, "btnRSSChannelItemEditUpDate");
@@ -104,6 +108,15 @@ namespace RSSFeed.Tests
 				Ui.Click(more, "btnOk");
 			});
 			Ui.Click(main, "btnRSSChannelEditUpDate");
+		}
+
+		// The new feed saved, closed and opened again from its file.
+		private void OpenSavedFeed()
+		{
+			NewFeed();
+			SaveAs(file);
+			Ui.Click(main, "menuClose");
+			Ui.Answering(() => Ui.Click(main, "menuOpen"), Ui.File(file));
 		}
 
 		private void SaveAs(string fileName)
@@ -219,6 +232,22 @@ namespace RSSFeed.Tests
 		}
 
 		[Fact]
+		public void AnItemAddedAfterAnEditOfAnOpenedFeedHoldsWhatWasTyped()
+		{
+			OpenSavedFeed();
+			Tree.SelectedNode = Root.Nodes[0].Nodes[0];
+			Ui.Click(main, "btnRSSChannelItemEditUpDate");
+			Ui.Type(main, "txtRSSChannelItemTitle", "First now");
+			Ui.Click(main, "btnRSSChannelItemEditUpDate");
+			AddItem(Root.Nodes[0], "Third");
+			SaveAs(otherFile);
+
+			XmlNodeList items = Read(otherFile).SelectNodes("/rss/channel/item");
+			Assert.Equal(new[] { "First now", "http://127.0.0.1/First", "Third", "http://127.0.0.1/Third", "About Third" },
+				new[] { items[0]["title"].InnerText, items[0]["link"].InnerText, items[2]["title"].InnerText, items[2]["link"].InnerText, items[2]["description"].InnerText });
+		}
+
+		[Fact]
 		public void ItemsAndChannelsAreRemovedWithAllTheyHold()
 		{
 			NewFeed();
@@ -320,10 +349,7 @@ namespace RSSFeed.Tests
 		[Fact]
 		public void OpenReadsAFeedAndRefusesABadFile()
 		{
-			NewFeed();
-			SaveAs(file);
-			Ui.Click(main, "menuClose");
-			Ui.Answering(() => Ui.Click(main, "menuOpen"), Ui.File(file));
+			OpenSavedFeed();
 
 			Assert.Equal(new[] { "News" }, Texts(Root.Nodes));
 			Assert.Equal(new[] { "First", "Second" }, Texts(Root.Nodes[0].Nodes));
@@ -346,6 +372,9 @@ namespace RSSFeed.Tests
 			NewFeed();
 			Assert.Equal(new[] { "Save changes to the current file?" }, Ui.Answering(() => Ui.Click(main, "menuExit"), Ui.Press("Cancel")));
 			Assert.True(main.Visible);
+			Ui.Answering(() => Ui.Click(main, "menuExit"), Ui.Press("Yes"), Ui.Press("Cancel"));
+			Assert.True(main.Visible);
+			Assert.Equal(new[] { "First", "Second" }, Texts(Root.Nodes[0].Nodes));
 			Ui.Answering(() => Ui.Click(main, "menuExit"), Ui.Press("Yes"), Ui.File(file));
 			Assert.False(main.Visible);
 			Assert.Equal("News", Read(file).SelectSingleNode("/rss/channel/title").InnerText);

@@ -1625,6 +1625,8 @@ namespace RSSFeed.UserIF
 					{
 
 						rssItemDataView.Table.AcceptChanges();
+						// The boxes let go of the current item while the new one is typed.
+						itemCurrencyManager.SuspendBinding();
 						btnRSSChannelItemEditUpDate.Text="Update";
 						btnRSSChannelItemCancel.Visible=true;
 						tvRSS.Enabled=false;
@@ -1859,9 +1861,7 @@ namespace RSSFeed.UserIF
 							drNewItem[5]=txtRSSChannelItemAuthor.Text;
 							drNewItem[6]=txtRSSChannelItemPubDate.Text;
 							drNewItem[7]=txtRSSChannelItemGuid.Text;
-							// Drops what the cleared, bound text boxes wrote into the current item
-							// row, once their text is in the new row, before adding it.
-							rssItemDataView.Table.RejectChanges();
+							itemCurrencyManager.ResumeBinding();
 							rssDataSet.Tables["item"].Rows.Add(drNewItem);
 							btnRSSChannelItemCancel.Visible=false;
 							btnRSSChannelItemEditUpDate.Text="Edit";
@@ -1966,6 +1966,7 @@ namespace RSSFeed.UserIF
 			EnableRSSChannelItem();
 			btnRSSChannelItemCancel.Visible=false;
 			btnRSSChannelItemEditUpDate.Text="Edit";
+			itemCurrencyManager.ResumeBinding();
 			rssItemDataView.Table.RejectChanges();
 			itemCurrencyManager.CancelCurrentEdit();
 			tvRSS.Enabled=true;
@@ -2115,6 +2116,9 @@ namespace RSSFeed.UserIF
 								{
 									MessageBox.Show("Error on saving the file","RSS Feed Creator",MessageBoxButtons.OK,MessageBoxIcon.Error);
 								}
+								break;
+							case DialogResult.Cancel:
+								e.Cancel=true;
 								break;
 						}
 						break;
