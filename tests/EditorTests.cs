@@ -362,6 +362,42 @@ namespace RSSFeed.Tests
 		}
 
 		[Fact]
+		public void EachChannelOfAnOpenedFeedHoldsItsOwnItems()
+		{
+			File.WriteAllText(file, "<rss version=\"2.0\"><channel><title>Alpha</title><link>http://127.0.0.1/a</link><description>A</description>"
+				+ "<item><title>A1</title></item><item><title>A2</title></item></channel>"
+				+ "<channel><title>Beta</title><link>http://127.0.0.1/b</link><description>B</description><item><title>B1</title></item></channel></rss>");
+			Ui.Answering(() => Ui.Click(main, "menuOpen"), Ui.File(file));
+
+			Assert.Equal(new[] { "A1", "A2" }, Texts(Root.Nodes[0].Nodes));
+			Assert.Equal(new[] { "B1" }, Texts(Root.Nodes[1].Nodes));
+			Tree.SelectedNode = Root.Nodes[1].Nodes[0];
+			Assert.Equal("B1", Ui.Field<TextBox>(main, "txtRSSChannelItemTitle").Text);
+			AddItem(Root.Nodes[1], "B2");
+			Assert.Equal(new[] { "B1", "B2" }, Texts(Root.Nodes[1].Nodes));
+			Ui.Answering(() => Menu(Root.Nodes[1].Nodes[0], "Remove"), Ui.Press("Yes"));
+			Assert.Equal(new[] { "A1", "A2", "B2" }, Feed.Tables["item"].Rows.Cast<DataRow>().Select(r => r["title"]));
+		}
+
+		[Fact]
+		public void TheCopyAndCutKeysInABoxLeaveTheFeedOpen()
+		{
+			NewFeed();
+			Tree.SelectedNode = Root.Nodes[0];
+			Ui.Click(main, "btnRSSChannelEditUpDate");
+			// The keys go where a key pressed in the box goes first, before the box takes it.
+			TextBox box = Ui.Field<TextBox>(main, "txtRSSChannelTitle");
+			box.Focus();
+			// No window may open: a question to save would be the feed closing.
+			foreach (Keys key in new[] { Keys.Control | Keys.C, Keys.Control | Keys.X })
+				Ui.Answering(() => typeof(Control).GetMethod("ProcessCmdKey", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+					.Invoke(box, new object[] { Message.Create(box.Handle, 0x100, (IntPtr)(int)(key & Keys.KeyCode), IntPtr.Zero), key }));
+
+			Assert.True(main.Visible);
+			Assert.Equal(new[] { "News" }, Texts(Root.Nodes));
+		}
+
+		[Fact]
 		public void CloseAndExitAskToSaveAnEditedFeed()
 		{
 			NewFeed();
@@ -373,6 +409,9 @@ namespace RSSFeed.Tests
 			Assert.Equal(new[] { "Save changes to the current file?" }, Ui.Answering(() => Ui.Click(main, "menuExit"), Ui.Press("Cancel")));
 			Assert.True(main.Visible);
 			Ui.Answering(() => Ui.Click(main, "menuExit"), Ui.Press("Yes"), Ui.Press("Cancel"));
+			Assert.True(main.Visible);
+			// No file can be made in /proc: the save fails.
+			Assert.Equal("Error on saving the file", Ui.Answering(() => Ui.Click(main, "menuExit"), Ui.Press("Yes"), Ui.File("/proc/" + Path.GetFileName(file)), Ui.Press("OK"))[2]);
 			Assert.True(main.Visible);
 			Assert.Equal(new[] { "First", "Second" }, Texts(Root.Nodes[0].Nodes));
 			Ui.Answering(() => Ui.Click(main, "menuExit"), Ui.Press("Yes"), Ui.File(file));

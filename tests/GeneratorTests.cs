@@ -18,7 +18,7 @@ namespace RSSFeed.Tests
 	/// </summary>
 	public class GeneratorTests : IDisposable
 	{
-		private const string Page = "<html><head><title>Local News</title></head><body>"
+		private const string Page = "<html><head><title>Local Café News</title></head><body>"
 			+ "<a href=\"one.html\">First story</a>\n<a href='/two.html'>Second story</a>\n<a href=\"gone.html\">Lost story</a>"
 			+ "</body></html>";
 		private readonly HttpListener server = new HttpListener();
@@ -64,7 +64,7 @@ namespace RSSFeed.Tests
 					asked.Set();
 					release.WaitOne(20000);
 				}
-				byte[] body = Encoding.ASCII.GetBytes(path == "/" ? Page : "<html></html>");
+				byte[] body = Encoding.UTF8.GetBytes(path == "/" ? Page : "<html></html>");
 				context.Response.StatusCode = path == "/" || (path.EndsWith(".html") && path != "/gone.html") ? 200 : 404;
 				try { context.Response.OutputStream.Write(body, 0, body.Length); context.Response.Close(); }
 				catch { }
@@ -113,9 +113,9 @@ namespace RSSFeed.Tests
 				});
 
 				TreeNode channel = Ui.Field<TreeView>(main, "tvRSS").Nodes[0].Nodes[0];
-				Assert.Equal("Local News", channel.Text);
+				Assert.Equal("Local Café News", channel.Text);
 				Assert.Equal(new[] { "First story", "Second story" }, channel.Nodes.Cast<TreeNode>().Select(n => n.Text));
-				Assert.Equal(new[] { "one.html", "/two.html" }, Column(Ui.Field<DataSet>(main, "rssDataSet").Tables["item"], "link"));
+				Assert.Equal(new[] { site + "one.html", site + "two.html" }, Column(Ui.Field<DataSet>(main, "rssDataSet").Tables["item"], "link"));
 			}
 		}
 
@@ -126,12 +126,12 @@ namespace RSSFeed.Tests
 			using (frmRSSGenerator generator = Open())
 			{
 				Ui.Type(generator, "txtFile", file);
-				Ui.Type(generator, "txtFileUri", "http://127.0.0.1/news/");
+				Ui.Type(generator, "txtFileUri", "http://127.0.0.1/news/index.html");
 				Run(generator, "btnGeneratefromFile");
 			}
 
-			Assert.Equal(new[] { "Local News" }, Column(Generator.RSSDataSet.Tables["channel"], "title"));
-			Assert.Equal(new[] { "http://127.0.0.1/news/one.html", "http://127.0.0.1/news/two.html", "http://127.0.0.1/news/gone.html" },
+			Assert.Equal(new[] { "Local Café News" }, Column(Generator.RSSDataSet.Tables["channel"], "title"));
+			Assert.Equal(new[] { "http://127.0.0.1/news/one.html", "http://127.0.0.1/two.html", "http://127.0.0.1/news/gone.html" },
 				Column(Generator.RSSDataSet.Tables["item"], "link"));
 		}
 
@@ -151,6 +151,33 @@ namespace RSSFeed.Tests
 			}
 
 			Assert.Equal(0, Generator.RSSDataSet.Tables.Count);
+		}
+
+		[Fact]
+		public void APageOrFileThatCannotBeReadIsAnErrorAndMakesNoFeed()
+		{
+			using (frmRSSGenerator generator = Open())
+			{
+				Ui.Type(generator, "txtUri", site + "gone.html");
+				Ui.Type(generator, "txtFile", file);
+				foreach (string button in new[] { "btnGeneratefromUri", "btnGeneratefromFile" })
+				{
+					bool answered = false;
+					string said = Ui.Answering(delegate
+					{
+						Ui.Click(generator, button);
+						Ui.WaitFor(() => answered);
+					}, delegate(Form box)
+					{
+						Ui.Click(box, "OK");
+						answered = true;
+					})[0];
+					Ui.WaitFor(() => Ui.Field<Button>(generator, "btnClose").Text == "Close");
+					Assert.Contains(button == "btnGeneratefromUri" ? "404" : Path.GetFileName(file), said);
+				}
+			}
+
+			Assert.Empty(Generator.RSSDataSet.Tables);
 		}
 
 		[Fact]

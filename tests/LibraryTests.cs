@@ -14,9 +14,10 @@ namespace RSSFeed.Tests
 		[Fact]
 		public void LinksAreJoinedToTheBaseUri()
 		{
-			Assert.Equal("http://127.0.0.1/a/one.html", PatternMatchers.Url("one.html", "http://127.0.0.1/a"));
-			Assert.Equal("http://127.0.0.1/a/one.html", PatternMatchers.Url("/one.html", "http://127.0.0.1/a/"));
+			Assert.Equal("http://127.0.0.1/a/one.html", PatternMatchers.Url("one.html", "http://127.0.0.1/a/page.html"));
+			Assert.Equal("http://127.0.0.1/one.html", PatternMatchers.Url("/one.html", "http://127.0.0.1/a/"));
 			Assert.Equal("http://127.0.0.1/a/one.html", PatternMatchers.Url("one.html", "http://127.0.0.1/a/"));
+			Assert.Equal("Uri comes here/one.html", PatternMatchers.Url("one.html", "Uri comes here"));
 			Assert.Equal("https://127.0.0.1/b", PatternMatchers.Url("https://127.0.0.1/b", "http://127.0.0.1/a"));
 			Assert.Equal("Please enter the Url", PatternMatchers.Url("mailto:me@127.0.0.1", "http://127.0.0.1/a"));
 		}

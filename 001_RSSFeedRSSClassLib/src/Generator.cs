@@ -50,6 +50,17 @@ namespace RSSFeed.RSSClassLib
 				"% done)...";
 		}
 
+		/// <summary>
+		/// A source that can't be read ends the run with its error, and no feed is made.
+		/// </summary>
+		private void StopOnError(Exception ex)
+		{
+			_statusBarPanel2.Reset();
+			_statusBarPanel1.Text = "";
+			State = ButtonCloseCancelState.Close;
+			System.Windows.Forms.MessageBox.Show(ex.Message, "RSS Feed Generator", MessageBoxButtons.OK, MessageBoxIcon.Error);
+		}
+
 		private void DataSetWithData(string bulkPage, DataSet _dataSet, bool isChecked, string webUri)
 		{
 			_statusBarPanel1.Text = "Gathering Items info...";
@@ -67,16 +78,15 @@ namespace RSSFeed.RSSClassLib
 			// Adding the Channel info
 			string title = PatternMatchers.TitleString(bulkPage);
 			if(title == "") title = "Title of the RSS Feed";
-			_dataSet.Tables["channel"].Rows.Add(new object[] {title, webUri, "Description comes here",
+			DataRow channelRow = _dataSet.Tables["channel"].Rows.Add(new object[] {title, webUri, "Description comes here",
 																 DBNull.Value, DBNull.Value, DBNull.Value, DBNull.Value, DBNull.Value});
 			// Adding <a></a> Elements one by one
 			for(int i=0; i<aElements.Count; ++i)
 			{
 				Match m = aElements[i];
 				GroupCollection g = m.Groups;
-				// When links are checked, only the ones that respond are added, and the raw href
-				// is stored, not the combined address. Any failed request drops the link without
-				// notice.
+				// When links are checked, only the ones that respond are added, with the address
+				// that was asked. Any failed request drops the link without notice.
 				if(isChecked)
 				{
 					HttpWebResponse response = null;
@@ -86,8 +96,8 @@ namespace RSSFeed.RSSClassLib
 							(HttpWebRequest) WebRequest.Create(PatternMatchers.Url(g[1].Value, webUri));
 						response= (HttpWebResponse)request.GetResponse();
 							
-						_dataSet.Tables["item"].Rows.Add(new object[] {g[2].Value, g[1].Value, "Description comes here",
-																		DBNull.Value, DBNull.Value, DBNull.Value, DBNull.Value, DBNull.Value});
+						_dataSet.Tables["item"].Rows.Add(new object[] {g[2].Value, PatternMatchers.Url(g[1].Value, webUri), "Description comes here",
+																		DBNull.Value, DBNull.Value, DBNull.Value, DBNull.Value, DBNull.Value}).SetParentRow(channelRow);
 					}
 					catch  {}
 					finally
@@ -101,7 +111,7 @@ namespace RSSFeed.RSSClassLib
 					// Without checking, every link is added, with the href combined with the base
 					// address.
 					_dataSet.Tables["item"].Rows.Add(new object[] {g[2].Value, PatternMatchers.Url(g[1].Value, webUri), "This one must be added",
-						DBNull.Value, DBNull.Value, DBNull.Value, DBNull.Value, DBNull.Value});
+						DBNull.Value, DBNull.Value, DBNull.Value, DBNull.Value, DBNull.Value}).SetParentRow(channelRow);
 				}
 				
 				bool cancel;
@@ -149,15 +159,16 @@ namespace RSSFeed.RSSClassLib
 			
 			StringBuilder _stringBuilder = new StringBuilder();
 			string data = "";
+			HttpWebResponse response = null;
 			try  
 			{
 				HttpWebRequest request= (HttpWebRequest) WebRequest.Create(webUri);
 				
-				HttpWebResponse response= (HttpWebResponse)request.GetResponse();
+				response= (HttpWebResponse)request.GetResponse();
 							
-				// ASCII decoding turns non-ASCII characters into '?'. Lines are joined with no
-				// separator, so tags that span lines end up joined with nothing between them.
-				StreamReader reader=new StreamReader(response.GetResponseStream(), Encoding.ASCII);
+				// Lines are joined with no separator, so tags that span lines end up joined with
+				// nothing between them.
+				StreamReader reader=new StreamReader(response.GetResponseStream(), Encoding.UTF8);
 
 				while((data = reader.ReadLine()) != null)
 				{
@@ -166,7 +177,16 @@ namespace RSSFeed.RSSClassLib
 						
 				reader.Close();
 			}
-			catch  {}
+			catch(Exception ex)
+			{
+				StopOnError(ex);
+				return;
+			}
+			finally
+			{
+				if(response != null)
+					response.Close();
+			}
 			
 
 			_statusBarPanel2.Reset();
@@ -195,8 +215,8 @@ namespace RSSFeed.RSSClassLib
 			string data = "";
 			try  
 			{				
-				// The final argument lets a byte order mark override ASCII.
-				StreamReader reader=new StreamReader(file, Encoding.ASCII, true);
+				// The final argument lets a byte order mark override UTF-8.
+				StreamReader reader=new StreamReader(file, Encoding.UTF8, true);
 
 				while((data = reader.ReadLine()) != null)
 				{
@@ -205,7 +225,11 @@ namespace RSSFeed.RSSClassLib
 						
 				reader.Close();
 			}
-			catch  {}
+			catch(Exception ex)
+			{
+				StopOnError(ex);
+				return;
+			}
 			
 
 			_statusBarPanel2.Reset();

@@ -100,7 +100,14 @@ namespace RSSFeed.RSSClassLib
 			{
                 if (!data.ToLower().StartsWith("mailto:"))
 				{
-					if (uri.Substring(uri.Length - 1, 1).Trim().StartsWith("/")
+					// A real address is resolved as a browser does, so a file name at its end and a
+					// root-relative link both give the page that is meant.
+					Uri baseUri, linkUri;
+					if (Uri.TryCreate(uri, UriKind.Absolute, out baseUri) && Uri.TryCreate(baseUri, data, out linkUri))
+					{
+						url = linkUri.AbsoluteUri;
+					}
+					else if (uri.Substring(uri.Length - 1, 1).Trim().StartsWith("/")
 						&& data.Substring(0, 1).Trim().StartsWith("/"))
 					{
 						url = uri.Substring(0, uri.Length - 1) + data;

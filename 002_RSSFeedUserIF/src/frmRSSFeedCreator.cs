@@ -187,7 +187,7 @@ namespace RSSFeed.UserIF
 			// menuClose 
 			// 
 			this.menuClose.Index = 2; 
-			this.menuClose.Shortcut = System.Windows.Forms.Shortcut.CtrlC; 
+			this.menuClose.Shortcut = System.Windows.Forms.Shortcut.CtrlF4; 
 			this.menuClose.Text = "&Close"; 
 			this.menuClose.Click += new System.EventHandler(this.menuClose_Click); 
 			// 
@@ -218,7 +218,7 @@ namespace RSSFeed.UserIF
 			// menuExit 
 			// 
 			this.menuExit.Index = 7; 
-			this.menuExit.Shortcut = System.Windows.Forms.Shortcut.CtrlX; 
+			this.menuExit.Shortcut = System.Windows.Forms.Shortcut.CtrlQ; 
 			this.menuExit.Text = "E&xit"; 
 			this.menuExit.Click += new System.EventHandler(this.menuExit_Click); 
 			// 
@@ -1193,24 +1193,21 @@ namespace RSSFeed.UserIF
 			{
 				tnLast=tnRoot.Nodes.Add(dr[0].ToString());
 				TreeNode tnLast1=new TreeNode();
-				// Item nodes are attached only when this comparison holds. A channel whose row
-				// fails it gets no children in the tree.
-				if (dr[0]==rsschannelItemRelation.ParentTable.Rows[0][0])
+				// Each channel node gets the items of its own row, in table row order.
+				foreach(DataRow dr1 in dr.GetChildRows(rsschannelItemRelation))
 				{
-					foreach(DataRow dr1 in rsschannelItemRelation.ChildTable.Rows)
-					{
-						tnLast.Nodes.Add(dr1[0].ToString());
-					}
+					tnLast.Nodes.Add(dr1[0].ToString());
 				}
 			}
 
 		}
 
 		/// <summary>
-		/// level 1 means a channel node and level 2 an item node. currentNode.Index is used
-		/// directly as the CurrencyManager position, so this is correct only while the tree order
-		/// matches the DataView order. After rows are added or deleted, BuildTree must run again to
-		/// keep them in step.
+		/// level 1 means a channel node and level 2 an item node. A channel node's Index is used
+		/// directly as the CurrencyManager position; an item node's Index counts within its
+		/// channel, so its row is found through the channel's row. This is correct only while the
+		/// tree order matches the DataView order. After rows are added or deleted, BuildTree must
+		/// run again to keep them in step.
 		/// </summary>
 		private void MoveToData(TreeNode currentNode, int level)
 		{
@@ -1220,7 +1217,7 @@ namespace RSSFeed.UserIF
 					channelCurrencyManager.Position=currentNode.Index;
 					break;
 				case 2:
-					itemCurrencyManager.Position=currentNode.Index;
+					itemCurrencyManager.Position=rssItemDataView.Table.Rows.IndexOf(rssChannelDataView.Table.Rows[currentNode.Parent.Index].GetChildRows(rsschannelItemRelation)[currentNode.Index]);
 					break;
 			}
 		}
@@ -1240,6 +1237,7 @@ namespace RSSFeed.UserIF
 			//Creating the sample RSS feed
 			frmRSSGenerator frmGenerator=new frmRSSGenerator();
 			frmGenerator.ShowDialog();
+			frmGenerator.Dispose();
 			if (Generator.RSSDataSet.HasChanges())
 			{
 				// The current feed must close, or the user must decline to save it, before the
@@ -1272,6 +1270,7 @@ namespace RSSFeed.UserIF
 		{
 			frmSettings frmSet=new frmSettings();
 			DialogResult result=frmSet.ShowDialog();
+			frmSet.Dispose();
 			if(result==DialogResult.OK)
 			{
 				if(isFileOpened)
@@ -1289,6 +1288,7 @@ namespace RSSFeed.UserIF
 		{
 			System.Windows.Forms.Form frmAbout=new frmAbout();
 			frmAbout.ShowDialog();
+			frmAbout.Dispose();
 		}
 
 		//Menu Help Contents, search and Index
@@ -1615,7 +1615,7 @@ namespace RSSFeed.UserIF
 					txtRSSChannelLanguage.Text="";
 					txtRSSChannelTTL.Text="";
 					txtRSSChannelWebMaster.Text="";	
-					txtRSSChannelDescription.Text="";
+					txtRSSChannelCopyright.Text="";
 					txtRSSChannelCategory.Text="";
 					txtRSSChannelTitle.Focus();
 				}
@@ -1663,7 +1663,7 @@ namespace RSSFeed.UserIF
 					{
 						case DialogResult.Yes:
 							rssChannelDataView.Table.Rows[selectedNode.Index].Delete();
-							// Rows made in the editor carry no channel key, so the cascade misses them.
+							// Rows made in More Info carry no channel key, so the cascade misses them.
 							foreach(DataRelation channelRelation in rssDataSet.Tables["channel"].ChildRelations)
 								foreach(DataRow drOrphan in channelRelation.ChildTable.Select())
 									if (drOrphan.GetParentRow(channelRelation)==null)
@@ -1688,7 +1688,7 @@ namespace RSSFeed.UserIF
 						switch(result1)
 						{
 							case DialogResult.Yes:
-								rssItemDataView.Table.Rows[selectedNode.Index].Delete();
+								rssChannelDataView.Table.Rows[selectedNode.Parent.Index].GetChildRows(rsschannelItemRelation)[selectedNode.Index].Delete();
 								rssDataSet.AcceptChanges();
 								selectedNode.Remove();
 								itemCurrencyManager.Refresh();
@@ -1762,9 +1762,6 @@ namespace RSSFeed.UserIF
 					{
 						try
 						{
-							// Undoes the edits the blanked, bound text boxes pushed into the
-							// current row before the new row is built from their text.
-							rssChannelDataView.Table.RejectChanges();
 							rssChannelDataView.Table.NewRow();
 							DataRow drNewChannel=rssDataSet.Tables["channel"].NewRow();
 							drNewChannel[0]=txtRSSChannelTitle.Text;
@@ -1775,6 +1772,9 @@ namespace RSSFeed.UserIF
 							drNewChannel[5]=txtRSSChannelWebMaster.Text;
 							drNewChannel[6]=txtRSSChannelLanguage.Text;
 							drNewChannel[7]=txtRSSChannelTTL.Text;
+							// Undoes the edits the blanked, bound text boxes pushed into the
+							// current row, once the new row has taken their text.
+							rssChannelDataView.Table.RejectChanges();
 							rssDataSet.Tables["channel"].Rows.Add(drNewChannel);
 							EnableRSSChannel();
 							
@@ -1861,6 +1861,8 @@ namespace RSSFeed.UserIF
 							drNewItem[5]=txtRSSChannelItemAuthor.Text;
 							drNewItem[6]=txtRSSChannelItemPubDate.Text;
 							drNewItem[7]=txtRSSChannelItemGuid.Text;
+							// The new item belongs to the channel whose Add was chosen.
+							drNewItem.SetParentRow(rssChannelDataView.Table.Rows[selectedNode.Index]);
 							itemCurrencyManager.ResumeBinding();
 							rssDataSet.Tables["item"].Rows.Add(drNewItem);
 							btnRSSChannelItemCancel.Visible=false;
@@ -1918,6 +1920,7 @@ namespace RSSFeed.UserIF
 			Generator.RSSDataSet=rssDataSet.Copy();
 			frmMoreInfo frmMore=new frmMoreInfo();
 			frmMore.ShowDialog();
+			frmMore.Dispose();
 			// Ok leaves the blank rows of the groups left empty pending: they are dropped, and the
 			// copy, holding the completed groups, replaces the feed.
 			Generator.RSSDataSet.RejectChanges();
@@ -2115,6 +2118,7 @@ namespace RSSFeed.UserIF
 								catch
 								{
 									MessageBox.Show("Error on saving the file","RSS Feed Creator",MessageBoxButtons.OK,MessageBoxIcon.Error);
+									e.Cancel=true;
 								}
 								break;
 							case DialogResult.Cancel:

@@ -235,26 +235,26 @@ namespace RSSFeed.UserIF
 			// which version
 			switch(version)
 			{
-					// 0.91
-				case "0.91":
+					// 0.90
+				case "0.90":
 					
 					radioFirst.Checked = true;
+
+					break;
+					// 0.91
+				case "0.91":
+
+					radioSecond.Checked = true;
 
 					break;
 					// 0.92
 				case "0.92":
 
-					radioSecond.Checked = true;
-
-					break;
-					// 0.93
-				case "0.93":
-
 					radioThird.Checked = true;
 					
 					break;
-					// 0.94
-				case "0.94":
+					// 0.93
+				case "0.93":
 
 					radioForth.Checked = true;
 
