@@ -85,6 +85,7 @@ namespace RSSFeed.RSSClassLib
 			{
 				Match m = aElements[i];
 				GroupCollection g = m.Groups;
+				string link = PatternMatchers.Url(g[1].Value, webUri);
 				// When links are checked, only the ones that respond are added, with the address
 				// that was asked. Any failed request drops the link without notice.
 				if(isChecked)
@@ -93,10 +94,10 @@ namespace RSSFeed.RSSClassLib
 					try  
 					{
 						HttpWebRequest request=
-							(HttpWebRequest) WebRequest.Create(PatternMatchers.Url(g[1].Value, webUri));
+							(HttpWebRequest) WebRequest.Create(link);
 						response= (HttpWebResponse)request.GetResponse();
 							
-						_dataSet.Tables["item"].Rows.Add(new object[] {g[2].Value, PatternMatchers.Url(g[1].Value, webUri), "Description comes here",
+						_dataSet.Tables["item"].Rows.Add(new object[] {g[2].Value, link, "Description comes here",
 																		DBNull.Value, DBNull.Value, DBNull.Value, DBNull.Value, DBNull.Value}).SetParentRow(channelRow);
 					}
 					catch  {}
@@ -110,7 +111,7 @@ namespace RSSFeed.RSSClassLib
 				{
 					// Without checking, every link is added, with the href combined with the base
 					// address.
-					_dataSet.Tables["item"].Rows.Add(new object[] {g[2].Value, PatternMatchers.Url(g[1].Value, webUri), "This one must be added",
+					_dataSet.Tables["item"].Rows.Add(new object[] {g[2].Value, link, "This one must be added",
 						DBNull.Value, DBNull.Value, DBNull.Value, DBNull.Value, DBNull.Value}).SetParentRow(channelRow);
 				}
 				

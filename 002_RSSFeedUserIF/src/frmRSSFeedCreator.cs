@@ -1204,10 +1204,9 @@ namespace RSSFeed.UserIF
 
 		/// <summary>
 		/// level 1 means a channel node and level 2 an item node. A channel node's Index is used
-		/// directly as the CurrencyManager position; an item node's Index counts within its
-		/// channel, so its row is found through the channel's row. This is correct only while the
-		/// tree order matches the DataView order. After rows are added or deleted, BuildTree must
-		/// run again to keep them in step.
+		/// directly as the CurrencyManager position; an item node's row is found by ItemRow. This
+		/// is correct only while the tree order matches the DataView order. After rows are added
+		/// or deleted, BuildTree must run again to keep them in step.
 		/// </summary>
 		private void MoveToData(TreeNode currentNode, int level)
 		{
@@ -1217,9 +1216,18 @@ namespace RSSFeed.UserIF
 					channelCurrencyManager.Position=currentNode.Index;
 					break;
 				case 2:
-					itemCurrencyManager.Position=rssItemDataView.Table.Rows.IndexOf(rssChannelDataView.Table.Rows[currentNode.Parent.Index].GetChildRows(rsschannelItemRelation)[currentNode.Index]);
+					itemCurrencyManager.Position=rssItemDataView.Table.Rows.IndexOf(ItemRow(currentNode));
 					break;
 			}
+		}
+
+		/// <summary>
+		/// The row of an item node: its Index counts within its channel, so the row is found
+		/// through the channel's row.
+		/// </summary>
+		private DataRow ItemRow(TreeNode itemNode)
+		{
+			return rssChannelDataView.Table.Rows[itemNode.Parent.Index].GetChildRows(rsschannelItemRelation)[itemNode.Index];
 		}
 
 		//To create the sample RSS feed
@@ -1688,7 +1696,7 @@ namespace RSSFeed.UserIF
 						switch(result1)
 						{
 							case DialogResult.Yes:
-								rssChannelDataView.Table.Rows[selectedNode.Parent.Index].GetChildRows(rsschannelItemRelation)[selectedNode.Index].Delete();
+								ItemRow(selectedNode).Delete();
 								rssDataSet.AcceptChanges();
 								selectedNode.Remove();
 								itemCurrencyManager.Refresh();
