@@ -46,7 +46,7 @@ namespace RSSFeed.RSSClassLib
 			}
 			_statusBarPanel2.Step();
 			_statusBarPanel1.Text = "Getting Items (" + 
-				(Convert.ToInt32((((float)++digitsSoFar)/((float)totalDigits)) * 100).ToString()) + 
+				(Convert.ToInt32(((float)++digitsSoFar/totalDigits) * 100).ToString()) + 
 				"% done)...";
 		}
 
@@ -124,10 +124,7 @@ namespace RSSFeed.RSSClassLib
 					return;
 				}
 			}
-			// The arithmetic here always gives 100.
-			_statusBarPanel1.Text = "Getting Items (" + 
-				(Convert.ToInt32((((float)100)/((float)100)) * 100).ToString()) + 
-				"% done)...";
+			_statusBarPanel1.Text = "Getting Items (100% done)...";
 			State = ButtonCloseCancelState.Close;
 			// Copied so the shared feed does not change if the caller goes on to alter its own
 			// DataSet.
