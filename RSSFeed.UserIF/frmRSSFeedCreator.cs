@@ -1183,16 +1183,14 @@ namespace RSSFeed.UserIF
 
 			tvRSS.Nodes.Clear();
 
-			DataTable dtParent=rssChannelRelation.ParentTable;
 			TreeNode tnRoot=new TreeNode("RSS Feed");
 			tvRSS.Nodes.Add(tnRoot);
-			TreeNode tnLast=new TreeNode();
+			TreeNode tnLast;
 			// Channel nodes are added in table row order. MoveToData relies on that, because a
 			// node's Index is used as the row position.
 			foreach(DataRow dr in rssChannelRelation.ChildTable.Rows)
 			{
 				tnLast=tnRoot.Nodes.Add(dr[0].ToString());
-				TreeNode tnLast1=new TreeNode();
 				// Each channel node gets the items of its own row, in table row order.
 				foreach(DataRow dr1 in dr.GetChildRows(rsschannelItemRelation))
 				{
@@ -1410,8 +1408,7 @@ namespace RSSFeed.UserIF
 		{
 			if (e.Button==MouseButtons.Right)
 			{
-				TreeNode tempNode=tvRSS.GetNodeAt(e.X,e.Y);
-				selectedNode=tempNode;
+				selectedNode=tvRSS.GetNodeAt(e.X,e.Y);
 			}
 		}
 		
@@ -1663,7 +1660,6 @@ namespace RSSFeed.UserIF
 			if (selectedNode!=null)
 			{
 				DialogResult result;
-				DialogResult result1;
 				if (selectedNode.Parent.Parent==null)
 				{
 					result=MessageBox.Show("Do you want to delete this channel?","Delete",MessageBoxButtons.YesNo);
@@ -1692,8 +1688,8 @@ namespace RSSFeed.UserIF
 					if (selectedNode.Parent.Parent.Parent==null)
 					{
 
-						result1=MessageBox.Show("Do you want to delete this item?","Delete",MessageBoxButtons.YesNo);
-						switch(result1)
+						result=MessageBox.Show("Do you want to delete this item?","Delete",MessageBoxButtons.YesNo);
+						switch(result)
 						{
 							case DialogResult.Yes:
 								ItemRow(selectedNode).Delete();
@@ -1770,7 +1766,6 @@ namespace RSSFeed.UserIF
 					{
 						try
 						{
-							rssChannelDataView.Table.NewRow();
 							DataRow drNewChannel=rssDataSet.Tables["channel"].NewRow();
 							drNewChannel[0]=txtRSSChannelTitle.Text;
 							drNewChannel[1]=txtRSSChannelLink.Text;
