@@ -30,10 +30,10 @@ namespace RSSFeed.RSSClassLib
 		}
 
 		/// <summary>
-		/// digitsSoFar is the zero-based index of the item just done, so it is raised by one before
+		/// itemsSoFar is the zero-based index of the item just done, so it is raised by one before
 		/// the percentage: item 4 of 10 gives 5/10, which is 50%.
 		/// </summary>
-		private void ShowProgress(int digitsSoFar, int totalDigits, out bool cancel)
+		private void ShowProgress(int itemsSoFar, int totalItems, out bool cancel)
 		{
 			// if user cancelled, the state is set back to Close and no progress is shown.
 			cancel = (State == ButtonCloseCancelState.Cancel); 
@@ -46,7 +46,7 @@ namespace RSSFeed.RSSClassLib
 			}
 			_statusBarPanel2.Step();
 			_statusBarPanel1.Text = "Getting Items (" + 
-				(Convert.ToInt32(((float)++digitsSoFar/totalDigits) * 100).ToString()) + 
+				(Convert.ToInt32(((float)++itemsSoFar/totalItems) * 100).ToString()) + 
 				"% done)...";
 		}
 

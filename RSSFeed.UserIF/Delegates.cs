@@ -4,7 +4,7 @@ using RSSFeed.CustomControl;
 
 namespace RSSFeed.UserIF{
 	//***********************************
-	internal delegate void ShowProgressDelegate(int totalDigits, int digitsSoFar, out bool cancel);
+	internal delegate void ShowProgressDelegate(int totalItems, int itemsSoFar, out bool cancel);
 	/// <summary>
 	/// Same shape as the address-only delegate below, with a leading file path; both end with the
 	/// two status bar panels.
