@@ -29,7 +29,7 @@ namespace RSSFeed.UserIF
 		//flags for collapsing and expanding panels
 		private bool rssEnabled					= false;						
 		private bool rssChannelEnabled			= false;						
-		private bool rssChennelItemEnabled		= false;
+		private bool rssChannelItemEnabled		= false;
 
 		private bool isConfigChanged			= false;		//Has the configuration settings changed
 		#endregion
@@ -73,7 +73,7 @@ namespace RSSFeed.UserIF
 			this.menuNew = new System.Windows.Forms.MenuItem();      
 			this.menuOpen = new System.Windows.Forms.MenuItem();      
 			this.menuClose = new System.Windows.Forms.MenuItem();     
-			this.menuSeperator1 = new System.Windows.Forms.MenuItem();      
+			this.menuSeparator1 = new System.Windows.Forms.MenuItem();      
 			this.menuSave = new System.Windows.Forms.MenuItem();      
 			this.menuSaveAs = new System.Windows.Forms.MenuItem();      
 			this.menuSeparator2 = new System.Windows.Forms.MenuItem();      
@@ -128,7 +128,7 @@ namespace RSSFeed.UserIF
 			this.txtRSSChannelWebMaster = new System.Windows.Forms.TextBox(); 
 			this.lblRSSChannelWebMaster = new System.Windows.Forms.Label(); 
 			this.txtRSSChannelCopyright = new System.Windows.Forms.TextBox(); 
-			this.lbltxtRSSChannelCopyRight = new System.Windows.Forms.Label(); 
+			this.lblRSSChannelCopyright = new System.Windows.Forms.Label(); 
 			this.lblRSSChannelHeading = new System.Windows.Forms.Label(); 
 			this.btnRSSChannelCancel = new System.Windows.Forms.Button(); 
 			this.btnRSSChannelEditUpDate = new System.Windows.Forms.Button(); 
@@ -167,7 +167,7 @@ namespace RSSFeed.UserIF
 			// 
 			this.menuFile.Index = 0; 
 			this.menuFile.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] { 
-																					  this.menuNew, this.menuOpen, this.menuClose, this.menuSeperator1, this.menuSave, this.menuSaveAs, this.menuSeparator2, this.menuExit}); 
+																					  this.menuNew, this.menuOpen, this.menuClose, this.menuSeparator1, this.menuSave, this.menuSaveAs, this.menuSeparator2, this.menuExit}); 
 			this.menuFile.Text = "&File"; 
 			// 
 			// menuNew 
@@ -191,10 +191,10 @@ namespace RSSFeed.UserIF
 			this.menuClose.Text = "&Close"; 
 			this.menuClose.Click += new System.EventHandler(this.menuClose_Click); 
 			// 
-			// menuSeperator1 
+			// menuSeparator1 
 			// 
-			this.menuSeperator1.Index = 3; 
-			this.menuSeperator1.Text = "-"; 
+			this.menuSeparator1.Index = 3; 
+			this.menuSeparator1.Text = "-"; 
 			// 
 			// menuSave 
 			// 
@@ -580,7 +580,7 @@ namespace RSSFeed.UserIF
 			// pnlRSSChannel 
 			// 
 			this.pnlRSSChannel.Controls.AddRange(new System.Windows.Forms.Control[] { 
-																						 this.btnRSSChannelAddMore, this.lblRSSChannelReqField, this.txtRSSChannelCategory, this.lblRSSChannelCategory, this.txtRSSChannelWebMaster, this.lblRSSChannelWebMaster, this.txtRSSChannelCopyright, this.lbltxtRSSChannelCopyRight, this.lblRSSChannelHeading, this.btnRSSChannelCancel, this.btnRSSChannelEditUpDate, this.txtRSSChannelTTL, this.txtRSSChannelLanguage, this.txtRSSChannelDescription, this.txtRSSChannelLink, this.txtRSSChannelTitle, this.lblRSSChannelTTL, this.lblRSSChannelLanguage, this.lblRSSChannelDescription, this.lblRSSChannelLink, this.lblRSSChannelTitle});
+																						 this.btnRSSChannelAddMore, this.lblRSSChannelReqField, this.txtRSSChannelCategory, this.lblRSSChannelCategory, this.txtRSSChannelWebMaster, this.lblRSSChannelWebMaster, this.txtRSSChannelCopyright, this.lblRSSChannelCopyright, this.lblRSSChannelHeading, this.btnRSSChannelCancel, this.btnRSSChannelEditUpDate, this.txtRSSChannelTTL, this.txtRSSChannelLanguage, this.txtRSSChannelDescription, this.txtRSSChannelLink, this.txtRSSChannelTitle, this.lblRSSChannelTTL, this.lblRSSChannelLanguage, this.lblRSSChannelDescription, this.lblRSSChannelLink, this.lblRSSChannelTitle});
 			this.pnlRSSChannel.Dock = System.Windows.Forms.DockStyle.Fill; 
 			this.pnlRSSChannel.Location = new System.Drawing.Point(203, 64); 
 			this.pnlRSSChannel.Name = "pnlRSSChannel"; 
@@ -642,12 +642,12 @@ namespace RSSFeed.UserIF
 			this.txtRSSChannelCopyright.TabIndex = 207; 
 			this.txtRSSChannelCopyright.Text = ""; 
 			// 
-			// lbltxtRSSChannelCopyRight 
+			// lblRSSChannelCopyright 
 			// 
-			this.lbltxtRSSChannelCopyRight.Location = new System.Drawing.Point(40, 328); 
-			this.lbltxtRSSChannelCopyRight.Name = "lbltxtRSSChannelCopyRight"; 
-			this.lbltxtRSSChannelCopyRight.TabIndex = 27; 
-			this.lbltxtRSSChannelCopyRight.Text = "Copyright"; 
+			this.lblRSSChannelCopyright.Location = new System.Drawing.Point(40, 328); 
+			this.lblRSSChannelCopyright.Name = "lblRSSChannelCopyright"; 
+			this.lblRSSChannelCopyright.TabIndex = 27; 
+			this.lblRSSChannelCopyright.Text = "Copyright"; 
 			// 
 			// lblRSSChannelHeading 
 			// 
@@ -833,7 +833,7 @@ namespace RSSFeed.UserIF
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen; 
 			this.Text = "RSS Feed Creator"; 
 			this.Closing += new System.ComponentModel.CancelEventHandler(this.frmRSSFeedCreator_Closing); 
-			this.Load += new System.EventHandler(this.frmRSSCreator_Load); 
+			this.Load += new System.EventHandler(this.frmRSSFeedCreator_Load); 
 			
 			this.pnlTop.ResumeLayout(false); 
 			this.pnlAboutRSS.ResumeLayout(false); 
@@ -874,7 +874,7 @@ namespace RSSFeed.UserIF
 		private System.Windows.Forms.TextBox txtRSSChannelWebMaster; 
 		private System.Windows.Forms.Label lblRSSChannelWebMaster; 
 		private System.Windows.Forms.TextBox txtRSSChannelCopyright; 
-		private System.Windows.Forms.Label lbltxtRSSChannelCopyRight; 
+		private System.Windows.Forms.Label lblRSSChannelCopyright; 
 		private System.Windows.Forms.Label lblRSSChannelHeading; 
 		private System.Windows.Forms.Button btnRSSChannelCancel; 
 		private System.Windows.Forms.Button btnRSSChannelEditUpDate; 
@@ -897,7 +897,7 @@ namespace RSSFeed.UserIF
 		private System.Windows.Forms.MenuItem menuAbout; 
 		private System.Windows.Forms.Panel pnlTop; 
 		private System.Windows.Forms.Label lblTop; 
-		private System.Windows.Forms.MenuItem menuSeperator1; 
+		private System.Windows.Forms.MenuItem menuSeparator1; 
 		private System.Windows.Forms.MenuItem menuSave; 
 		private System.Windows.Forms.MenuItem menuSeparator2; 
 		private System.Windows.Forms.TreeView tvRSS; 
@@ -945,7 +945,7 @@ namespace RSSFeed.UserIF
 		#endregion 
 
 		#region run-time functions
-		private void frmRSSCreator_Load(object sender, System.EventArgs e)
+		private void frmRSSFeedCreator_Load(object sender, System.EventArgs e)
 		{
 			InitializeControls();
 		}
@@ -994,7 +994,7 @@ namespace RSSFeed.UserIF
 			btnRSSChannelItemCancel.Visible=false;
 			rssEnabled=true;
 			rssChannelEnabled=true;
-			rssChennelItemEnabled=true;
+			rssChannelItemEnabled=true;
 			EnableRSS();
 			EnableRSSChannel();
 			EnableRSSChannelItem();
@@ -1141,7 +1141,7 @@ namespace RSSFeed.UserIF
 		/// </summary>
 		private void EnableRSSChannelItem()
 		{
-			if (rssChennelItemEnabled)
+			if (rssChannelItemEnabled)
 			{
 				txtRSSChannelItemDescription.Enabled=false;
 				txtRSSChannelItemLink.Enabled=false;
@@ -1151,7 +1151,7 @@ namespace RSSFeed.UserIF
 				txtRSSChannelItemCategory.Enabled=false;
 				txtRSSChannelItemComments.Enabled=false;
 				txtRSSChannelItemGuid.Enabled=false;
-				rssChennelItemEnabled=false;
+				rssChannelItemEnabled=false;
 			}
 			else
 			{
@@ -1163,7 +1163,7 @@ namespace RSSFeed.UserIF
 				txtRSSChannelItemCategory.Enabled=true;
 				txtRSSChannelItemComments.Enabled=true;
 				txtRSSChannelItemGuid.Enabled=true;
-				rssChennelItemEnabled=true;
+				rssChannelItemEnabled=true;
 			}
 		}
 
